@@ -1,0 +1,39 @@
+using Plugin.Vibrate;
+using System;
+using System.Threading.Tasks;
+
+namespace SelroVan.Code.Device
+{
+    public class Vibrate
+    {
+        /// <summary>
+        /// A stored "1" under key "2" means vibration is turned off.
+        /// </summary>
+        public static void Do(int Count = 1)
+        {
+            TableQuery Vibrate = TableQuery.Get("2");
+            if (Vibrate != null && Vibrate.Value != null && Vibrate.Value == "1")
+            {
+                //deaktiviert
+                return;
+            }
+
+            Vibrate v = new Vibrate();
+            v.VibrateAsync(Count);
+        }
+
+        /// <summary>
+        /// Each pulse is 500 ms, followed by a 600 ms wait, leaving a 100 ms gap between pulses.
+        /// </summary>
+        private async void VibrateAsync(int Count)
+        {
+            var vibrator = CrossVibrate.Current;
+            for (int i = 0; i < Count; i++)
+            {
+                CrossVibrate.Current.Vibration(TimeSpan.FromMilliseconds(500));
+                await Task.Delay(600);
+            }
+        }
+
+    }
+}
