@@ -1,11 +1,8 @@
-using Android.Hardware.Usb;
-using Android.Icu.Text;
 using SelroVan.Code.Playlist;
 using SelroVan.Code.Screen;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static SelroVan.Code.Screen.ItemInfo;
 
 namespace SelroVan
 {

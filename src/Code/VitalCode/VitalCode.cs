@@ -1,5 +1,5 @@
 using SelroVan.Code.Auth;
-using Microsoft.Azure.Mobile.Crashes;
+using Microsoft.AppCenter.Crashes;
 using Newtonsoft.Json;
 using System;
 

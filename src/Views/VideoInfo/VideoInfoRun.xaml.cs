@@ -1,6 +1,3 @@
-using SelroVan.Controls.Common;
-using SelroVan.Controls.ToDo;
-using SelroVan.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
