@@ -5,6 +5,11 @@ namespace SelroVan
 {
     public class Http
     {
+        /// <summary>
+        /// The content server's address; every request to api.aspx is built from it.
+        /// </summary>
+        public static string ServerAddress { get; set; } = "https://app.content-server.example/api.aspx";
+
         public enum Functions
         {
             getThemeConfig = 2,
@@ -21,7 +26,7 @@ namespace SelroVan
             {
                 // AppendQuerystring is appended raw, so it must start with "&" and already be
                 // URL-encoded.
-                string Url = string.Format("https://app.content-server.example/api.aspx?mode={0}{1}", ((int)(Function)).ToString(), AppendQuerystring);
+                string Url = string.Format("{0}?mode={1}{2}", ServerAddress, ((int)(Function)).ToString(), AppendQuerystring);
                 using (WebClient wb = new WebClient())
                 {
                     if (!string.IsNullOrEmpty(AppendPost))

@@ -18,6 +18,8 @@ namespace SelroVan
             // Tables and culture are set up before any page is built, since the first Detail page
             // is created in this constructor.
             Db.InitTables();
+            // Carries a vital code stored by the older app over.
+            Code.Migrate.Migrate.Start();
             TranslationManager.SetCulture("AUTO");
 
             MenuPage menuPage = new MenuPage();

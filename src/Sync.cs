@@ -137,7 +137,7 @@ namespace SelroVan
                                 }
                             };
 
-                            var url = new System.Uri(string.Format("http://app.sample-server.example/api.aspx?mode=4&themeid={0}", item.Id));
+                            var url = new System.Uri(string.Format("{0}?mode=4&themeid={1}", Http.ServerAddress, item.Id));
                             client.DownloadDataAsync(url);
                             client.Dispose();
                         }

@@ -202,7 +202,7 @@ namespace SelroVan.Themes
                             db = (int)(15 + (db * 0.85));
                             App.SyncThemeFinished = (int)db;
                         };
-                        Uri DownloadURL = new Uri(string.Format("http://app.example/api.aspx?mode=11&themeid={0}&no={1}&n={2}", _Id, VideoID, i));
+                        Uri DownloadURL = new Uri(string.Format("{0}?mode=11&themeid={1}&no={2}&n={3}", Http.ServerAddress, _Id, VideoID, i));
                         webClient.DownloadDataAsync(DownloadURL);
                         webClient.Dispose();
                     }
