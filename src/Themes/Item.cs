@@ -56,11 +56,11 @@ namespace SelroVan.Themes
         private static TableQuery Kv;
         /// <summary>
         /// Returns the cached config for a theme, or syncs it from the server when no cached value
-        /// exists. The config lives in a static field shared across all themes, so the result can
-        /// belong to the previously loaded theme if this call fails.
+        /// exists. The shared field is cleared first, so a failed load returns null.
         /// </summary>
         public static async Task<ItemConfig> GetConfig(string _Id)
         {
+            It = null;
             TableQuery Kv = TableQuery.Get(_Id);
             if (Kv == null || string.IsNullOrWhiteSpace(Kv.Value))
             {
