@@ -336,7 +336,7 @@ namespace SelroVan.Phone
                         foreach (MenuItem action in cell.ContextActions)
                         {
                             lines.Add("  [" + action.Text + "]");
-                            Targets.Add((action.Text, ((IMenuItemController)action).Activate));
+                            Targets.Add((action.Text, () => { LongPressed = null; ((IMenuItemController)action).Activate(); }));
                         }
                     }
                     return lines;

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
+using Plugin.InAppBilling;
 using Xunit;
 
 namespace SelroVan.Tests
@@ -11,14 +13,23 @@ namespace SelroVan.Tests
     public abstract class PhoneTest : IDisposable
     {
         protected readonly StringWriter Log = new StringWriter();
-        protected readonly Phone.Phone Phone;
+        protected Phone.Phone Phone;
 
         protected PhoneTest()
         {
+            CrossInAppBilling.Current.OwnedProducts.Clear();
             Phone = new Phone.Phone(Path.Combine(Path.GetTempPath(), "selrovan-" + Guid.NewGuid().ToString("N")), 480, 800, Log);
         }
 
         public void Dispose() => Phone.Dispose();
+
+        /// <summary>Turns the phone off and on again: the app starts anew on the same device.</summary>
+        protected void Restart()
+        {
+            Phone.Dispose();
+            Phone = new Phone.Phone(Phone.Device, 480, 800, Log);
+            Phone.Start();
+        }
 
         /// <summary>The app's files folder on the device.</summary>
         protected string Files => Path.Combine(Phone.Device, "data/data/com.selrovan.app/Documents");
@@ -30,6 +41,17 @@ namespace SelroVan.Tests
 
         protected string Do(string command) => Phone.Do(command);
 
+        protected int Vibrations() => Printed().Split('\n').Count(l => l.StartsWith("vibrate:"));
+
+        protected static void Eventually(Func<bool> condition, double seconds = 15)
+        {
+            for (var end = DateTime.Now.AddSeconds(seconds); !condition() && DateTime.Now < end;)
+            {
+                Thread.Sleep(200);
+            }
+            Assert.True(condition());
+        }
+
         /// <summary>Shows the screen until it holds text.</summary>
         protected string WaitFor(string text, double seconds = 15)
         {
@@ -40,6 +62,15 @@ namespace SelroVan.Tests
             }
             Assert.Contains(text, screen);
             return screen;
+        }
+
+        /// <summary>Opens a bought theme on screen and goes through its two steps to the video.</summary>
+        protected string OpenVideo(string title)
+        {
+            Do("tap " + title);
+            WaitFor("Sit down comfortably.");
+            Do("tap Next");
+            return Do("tap Next");
         }
 
         /// <summary>Starts the app, waits for the first sync and goes back home.</summary>

@@ -18,11 +18,12 @@ namespace SelroVan.Tests
             {""Id"":""paid2"",""Title_De"":""Zwei"",""Title_En"":""Two"",""Free"":""0""},
             {""Id"":""0011paket"",""Title_De"":""Paket"",""Title_En"":""Package"",""Free"":""0""}]}";
 
+        readonly string Home = Path.Combine(Path.GetTempPath(), "selrovan-" + Guid.NewGuid().ToString("N"));
+
         public RulesTests()
         {
-            var home = Path.Combine(Path.GetTempPath(), "selrovan-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(home, "Documents"));
-            Environment.SetEnvironmentVariable("HOME", home);
+            Directory.CreateDirectory(Path.Combine(Home, "Documents"));
+            Environment.SetEnvironmentVariable("HOME", Home);
             Db.InitTables();
             TableQuery.Save(new TableQuery { Id = "1", Value = ConfigJson });
         }
@@ -80,6 +81,23 @@ namespace SelroVan.Tests
 
             TranslationManager.SetCulture("ru-RU");
             Assert.Equal("Back", TranslationManager.Get("Back"));
+        }
+
+        [Fact]
+        public void MigrationTakesSuperAppModeFromAStoredOne()
+        {
+            Environment.CurrentDirectory = Home;
+            string old = "data/data/com.selrovan.app/app_database/file__0";
+            Directory.CreateDirectory(old);
+            using (var conn = new SQLite.SQLiteConnection(Path.Combine(old, "0000000000000001.db")))
+            {
+                conn.Execute("CREATE TABLE Content (key TEXT, value TEXT)");
+                conn.Execute("INSERT INTO Content VALUES (?, ?), (?, ?)", "CouponCode ", "SUPER1", "couponcodemode", "1");
+            }
+
+            Code.Migrate.Migrate.Start();
+            Assert.Equal("SUPER1", TableQuery.Get("5").Value);
+            Assert.True(Code.VitalCode.VitalCode.IsSuperApp());
         }
     }
 }

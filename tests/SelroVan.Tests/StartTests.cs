@@ -17,7 +17,7 @@ namespace SelroVan.Tests
             Assert.StartsWith("== 5d SelroVan ==", home);
             Assert.Contains("[New theme: Courage]", home);
             Assert.Contains("[Offline use]", home);
-            foreach (string id in new[] { "0001ruhe", "0002schlaf", "0003mut", "0004ruecken", "0005kopf" })
+            foreach (string id in new[] { "0001ruhe", "0002schlaf", "0003mut", "0004ruecken", "0005kopf", "0006freude" })
             {
                 Assert.Contains("{ov/" + id + ".jpg}", home);
                 Assert.True(File.Exists(Path.Combine(Files, "ov", id + ".jpg")), id);

@@ -7,7 +7,7 @@ namespace SelroVan.Views.Help
         public Help()
         {
             InitializeComponent();
-            NavigationPage.SetTitleIcon(this, "logo.png");
+            NavigationPage.SetTitleIconImageSource(this, "logo.png");
             Title = TranslationManager.Get("Help");
             HelpText.Text = TranslationManager.Get("VideoInfoDescription");
         }

@@ -15,7 +15,7 @@ namespace SelroVan.Views.Lng
         public Choise()
         {
             InitializeComponent();
-            NavigationPage.SetTitleIcon(this, "logo.png");
+            NavigationPage.SetTitleIconImageSource(this, "logo.png");
             Title = TranslationManager.Get("Language");
             ListView1.ItemsSource = Cultures.Select(c => new CultureInfo(c)).ToList();
         }

@@ -12,7 +12,7 @@ namespace SelroVan.Views.Settings
         public DownloadAllThemes()
         {
             InitializeComponent();
-            NavigationPage.SetTitleIcon(this, "logo.png");
+            NavigationPage.SetTitleIconImageSource(this, "logo.png");
             Title = TranslationManager.Get("DownloadAllOffline");
             LbQuestion.Text = TranslationManager.Get("LoadData");
             BtnYes.Text = TranslationManager.Get("YesLoadData");

@@ -9,7 +9,7 @@ namespace SelroVan.Views.Settings
         public Setting()
         {
             InitializeComponent();
-            NavigationPage.SetTitleIcon(this, "logo.png");
+            NavigationPage.SetTitleIconImageSource(this, "logo.png");
             Title = TranslationManager.Get("Settings");
             LbVibrate.Text = TranslationManager.Get("Vibrieren");
             BtnDownload.Text = TranslationManager.Get("DownloadOffline");

@@ -12,7 +12,7 @@ namespace SelroVan.Views.Theme
         public All()
         {
             InitializeComponent();
-            NavigationPage.SetTitleIcon(this, "logo.png");
+            NavigationPage.SetTitleIconImageSource(this, "logo.png");
             Title = TranslationManager.Get("All_Themes");
             PriceInfo.Text = TranslationManager.Get("PriceInfo");
         }
