@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using SQLite;
 using Xunit;
 
 namespace SelroVan.Tests
@@ -76,13 +75,7 @@ namespace SelroVan.Tests
         [Fact]
         public void MigrateToolListsTheOldDatabase()
         {
-            string old = Path.Combine(Phone.Device, "data/data/com.selrovan.app/app_webview/databases/file__0");
-            Directory.CreateDirectory(old);
-            using (var conn = new SQLiteConnection(Path.Combine(old, "1")))
-            {
-                conn.Execute("CREATE TABLE Content (key TEXT, value TEXT)");
-                conn.Execute("INSERT INTO Content VALUES (?, ?)", "couponcode", "VITAL42");
-            }
+            OldDatabase(Path.Combine(Phone.Device, "data/data/com.selrovan.app/app_webview/databases/file__0/1"), "couponcode", "VITAL42");
             StartHome();
             string tool = Do("tap Migrate");
             Assert.Contains("1 NOT\nFileDB created!  | Key: couponcode; Value: VITAL42\n3 FOUND", tool);

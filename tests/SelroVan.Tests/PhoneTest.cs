@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using Plugin.InAppBilling;
+using SQLite;
 using Xunit;
 
 namespace SelroVan.Tests
@@ -62,6 +63,18 @@ namespace SelroVan.Tests
             }
             Assert.Contains(text, screen);
             return screen;
+        }
+
+        /// <summary>Writes the older app's database: a Content table of keys and values.</summary>
+        internal static void OldDatabase(string file, params string[] keysAndValues)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            using var conn = new SQLiteConnection(file);
+            conn.Execute("CREATE TABLE Content (key TEXT, value TEXT)");
+            for (int i = 0; i < keysAndValues.Length; i += 2)
+            {
+                conn.Execute("INSERT INTO Content VALUES (?, ?)", keysAndValues[i], keysAndValues[i + 1]);
+            }
         }
 
         /// <summary>Opens a bought theme on screen and goes through its two steps to the video.</summary>

@@ -87,14 +87,7 @@ namespace SelroVan.Tests
         public void MigrationTakesSuperAppModeFromAStoredOne()
         {
             Environment.CurrentDirectory = Home;
-            string old = "data/data/com.selrovan.app/app_database/file__0";
-            Directory.CreateDirectory(old);
-            using (var conn = new SQLite.SQLiteConnection(Path.Combine(old, "0000000000000001.db")))
-            {
-                conn.Execute("CREATE TABLE Content (key TEXT, value TEXT)");
-                conn.Execute("INSERT INTO Content VALUES (?, ?), (?, ?)", "CouponCode ", "SUPER1", "couponcodemode", "1");
-            }
-
+            PhoneTest.OldDatabase("data/data/com.selrovan.app/app_database/file__0/0000000000000001.db", "CouponCode ", "SUPER1", "couponcodemode", "1");
             Code.Migrate.Migrate.Start();
             Assert.Equal("SUPER1", TableQuery.Get("5").Value);
             Assert.True(Code.VitalCode.VitalCode.IsSuperApp());

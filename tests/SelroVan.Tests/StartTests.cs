@@ -1,5 +1,4 @@
 using System.IO;
-using SQLite;
 using Xunit;
 
 namespace SelroVan.Tests
@@ -28,14 +27,7 @@ namespace SelroVan.Tests
         [Fact]
         public void StartCarriesTheOldAppsVitalCodeOver()
         {
-            string old = Path.Combine(Phone.Device, "data/data/com.selrovan.app/app_webview/databases/file__0");
-            Directory.CreateDirectory(old);
-            using (var conn = new SQLiteConnection(Path.Combine(old, "1")))
-            {
-                conn.Execute("CREATE TABLE Content (key TEXT, value TEXT)");
-                conn.Execute("INSERT INTO Content VALUES (?, ?), (?, ?)", "couponcode", "VITAL42", " CouponCodeMode", "0");
-            }
-
+            OldDatabase(Path.Combine(Phone.Device, "data/data/com.selrovan.app/app_webview/databases/file__0/1"), "couponcode", "VITAL42", " CouponCodeMode", "0");
             Phone.Start();
             Assert.Equal("VITAL42", TableQuery.Get("5").Value);
             Assert.Equal("2", TableQuery.Get("3").Value);
