@@ -59,8 +59,8 @@ namespace SelroVan.Views
 
 
         /// <summary>
-        /// Elapsed fires on a pool thread, so label updates go to the main thread. The check of
-        /// SyncFinished here is separate from the one in the queued SetStatus.
+        /// Elapsed fires on a pool thread, so label updates go to the main thread, where SetStatus
+        /// stops the timer on the value it shows.
         /// </summary>
         private void TimerElapsed(object sender, ElapsedEventArgs e)
         {
@@ -69,14 +69,6 @@ namespace SelroVan.Views
             {
                 SetStatus();
             });
-
-            if (App.SyncFinished == 100)
-            {
-                Ti.Enabled = false;
-                Ti.Stop();
-                Ti.Dispose();
-
-            }
         }
 
         private void SetStatus()
@@ -85,10 +77,11 @@ namespace SelroVan.Views
 
             Lbstatus.Text = string.Format("{0} %", v);
 
-            // Once the sync reaches 100, the home page below is told to load the now-present
-            // config.
+            // Once the sync reaches 100, the timer stops and the home page below is told to load
+            // the now-present config.
             if (v == 100)
             {
+                Ti.Enabled = false;
                 reloadMain();
             }
 
