@@ -171,7 +171,7 @@ namespace SelroVan.Phone
                 case "show":
                     break;
                 case "wait":
-                    Thread.Sleep(TimeSpan.FromSeconds(double.Parse(arg, System.Globalization.CultureInfo.InvariantCulture)));
+                    if (double.TryParse(arg, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double seconds)) Thread.Sleep(TimeSpan.FromSeconds(seconds));
                     break;
                 case "tap":
                     Invoke(() => Find(Targets, arg, t => t.Text).Act?.Invoke());
