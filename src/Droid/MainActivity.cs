@@ -18,9 +18,11 @@ using Android.Views.Animations;
 using Xamarin.InAppBilling;
 using Android.Graphics;
 
+[assembly: ExportRenderer(typeof(SelroVan.FancyButton), typeof(SelroVan.Droid.FancyButtonAndroid))]
+
 namespace SelroVan.Droid
 {
-	[Activity(Label = "SelroVan", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize, MainLauncher = false)]
+	[Activity(Label = "SelroVan", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize, MainLauncher = true)]
 	public class MainActivity : FormsApplicationActivity
 	{
 		protected override void OnCreate(Bundle bundle)
@@ -58,6 +60,28 @@ namespace SelroVan.Droid
         {
             // because we'll handle the packaging of the button
             AutoPackage = false;
+        }
+
+        /// <summary>
+        /// The video page reads TextColor as the held state: Black while a finger is on the
+        /// button, White when it lifts. The touch stays unhandled, so the button still works.
+        /// </summary>
+        protected override void OnElementChanged(ElementChangedEventArgs<Xamarin.Forms.Button> e)
+        {
+            base.OnElementChanged(e);
+
+            if (Control != null && e.OldElement == null)
+            {
+                Control.Touch += (sender, args) =>
+                {
+                    var action = args.Event.ActionMasked;
+                    if (action == MotionEventActions.Down)
+                        Element.TextColor = Xamarin.Forms.Color.Black;
+                    else if (action == MotionEventActions.Up || action == MotionEventActions.Cancel)
+                        Element.TextColor = Xamarin.Forms.Color.White;
+                    args.Handled = false;
+                };
+            }
         }
     }
     /// <summary>
