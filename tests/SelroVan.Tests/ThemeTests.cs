@@ -59,6 +59,39 @@ namespace SelroVan.Tests
         }
 
         [Fact]
+        public void PurchaseCallbackStartsTheWaitingPageOrShowsItsFailure()
+        {
+            StartHome();
+            TableQuery.Save(new TableQuery { Id = "5", Value = "VITAL42" });
+            Do("tap Good Sleep");
+            WaitFor("Error: The payment for 0002schlaf was not made.");
+            Do("tap Ok");
+            Assert.NotNull(App.Nav_VideoStart);
+
+            // What the store's platform code does once a purchase completes.
+            Phone.Invoke(() =>
+            {
+                CrossInAppBilling.Current.OwnedProducts.Add("0002schlaf");
+                App.InAppBuy_ThemeId = "0002schlaf";
+                App.InAppBoughtCallBack(-1, "");
+            });
+            WaitFor("Good Sleep: Sit down comfortably.");
+            Assert.Contains("mode=7&coupon=VITAL42&theme=0002schlaf&account=", Phone.Server.BuyTracking.Single());
+            Assert.Equal("0002schlaf", TableQuery.Get("4").Value);
+            Eventually(() => App.Nav_VideoStart == null);
+
+            Do("tap Back");
+            Do("tap Courage");
+            WaitFor("Error: The payment for 0003mut was not made.");
+            Do("tap Ok");
+            Phone.Invoke(() => App.InAppBoughtCallBack(0, "Abgebrochen"));
+            Assert.Contains("== alert: Error ==\nAbgebrochen", WaitFor("Abgebrochen"));
+            Assert.Contains("[Try again]", Do("tap OK"));
+            Assert.Null(App.Nav_VideoStart);
+            Assert.Single(Phone.Server.BuyTracking);
+        }
+
+        [Fact]
         public void VideoRunsWhileThumbsRestAndStopsWhenLifted()
         {
             StartHome();
