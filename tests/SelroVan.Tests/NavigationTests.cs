@@ -44,6 +44,7 @@ namespace SelroVan.Tests
             Do("tap Language");
             string home = Do("tap français");
             Assert.Contains("[Tous les thèmes]  [Pharmacie domestique]", home);
+            Assert.Contains("Calme intérieur", home);
             Assert.Contains("- Tous les thèmes", Do("menu"));
             Assert.Equal("fr-FR", TableQuery.Get("6").Value);
 
