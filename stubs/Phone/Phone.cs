@@ -193,7 +193,8 @@ namespace SelroVan.Phone
                     Invoke(Back);
                     break;
                 case "menu":
-                    Invoke(() => App.Root.IsPresented = true);
+                    // A modal page covers the whole window, the side menu included.
+                    Invoke(() => { if (App.Root.Navigation.ModalStack.Count == 0) App.Root.IsPresented = true; });
                     break;
                 case "rotate":
                     Invoke(() =>
