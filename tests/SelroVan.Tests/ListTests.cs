@@ -69,6 +69,13 @@ namespace SelroVan.Tests
             Do("long Evening");
             Do("tap Löschen");
             Assert.DoesNotContain("- Evening", Do("tap Ja"));
+
+            // A list stored without topics is shown, and tapping it leaves the page as it is.
+            Code.Playlist.Playlist.Save(new Code.Playlist.Playlist { Title = "Empty" });
+            Do("menu");
+            Do("tap My Home Medicine");
+            Assert.StartsWith("== My Home Medicine ==", Do("tap Empty"));
+            Assert.DoesNotContain("exception:", Printed());
         }
     }
 }

@@ -100,8 +100,8 @@ namespace SelroVan.Views.MyPlaylist
             var item = (Code.Playlist.Playlist)e.SelectedItem;
             App.PlayListIds = new List<string>();
             App.PlayListIndex = 0;
-            // Themes is assumed non-null here, unlike in Load which checks for empty.
-            var themessplit = item.Themes.Split(',');
+            // A list with no topics stored gives no ids, as in Load.
+            var themessplit = (item.Themes ?? "").Split(',');
             foreach (var theme in themessplit)
             {
                 // Empty entries, e.g. from a trailing comma, are skipped so they never reach the
