@@ -13,6 +13,8 @@ namespace SelroVan.Views.VitalCode
         {
             InitializeComponent();
             Progress = Common.GetProgressOverlay();
+            Progress.IsVisible = false;
+            this.Panel1.Children.Insert(0, Progress);
             NavigationPage.SetTitleIcon(this, "logo.png");
             Title = TranslationManager.Get("Vital_Code");
             Code.Placeholder = TranslationManager.Get("Vital_Code");
@@ -88,7 +90,7 @@ namespace SelroVan.Views.VitalCode
 
         private async Task<string> GetCode(string EntryCode)
         {
-            return Http.GetFromServer(Http.Functions.checkVitalCode, string.Format(@"&code={0}", EntryCode), "");
+            return await Task.Run(() => Http.GetFromServer(Http.Functions.checkVitalCode, string.Format(@"&code={0}", EntryCode), ""));
         }
     }
 }
