@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using SelroVan.Themes;
 using System.IO;
 using System.Net;
@@ -78,6 +79,7 @@ namespace SelroVan
                     }
 
                     string fullBasePath = Path.GetFullPath(path);
+                    var downloads = new List<Task>();
                     int ImgsLoaded = 0;
                     int ImgsTotalcount = cnfg.Items.Count;
                     // Items with an empty Id are skipped without counting, so ImgsLoaded may never
@@ -100,7 +102,7 @@ namespace SelroVan
                             // images are not refreshed.
                             if (File.Exists(localPath))
                             {
-                                ImgsLoaded += 1;
+                                System.Threading.Interlocked.Increment(ref ImgsLoaded);
                                 if(ImgsLoaded >= ImgsTotalcount)
                                 {
                                     App.SyncFinished = 100;
@@ -113,7 +115,7 @@ namespace SelroVan
                             {
                                 // Failed downloads also count toward the total, so progress
                                 // completes even when some images are missing.
-                                ImgsLoaded += 1;
+                                System.Threading.Interlocked.Increment(ref ImgsLoaded);
                                 if (e.Error == null)
                                 {
                                     byte[] dBytes = e.Result;
@@ -138,13 +140,13 @@ namespace SelroVan
                             };
 
                             var url = new System.Uri(string.Format("{0}?mode=4&themeid={1}", Http.ServerAddress, item.Id));
-                            client.DownloadDataAsync(url);
+                            downloads.Add(client.DownloadDataTaskAsync(url));
                             client.Dispose();
                         }
                     }
 
                     // The raw JSON is stored under Id "1" as soon as the image loop has started
-                    // the downloads, without waiting for them to finish.
+                    // the downloads; the sync then waits for them to finish.
                     try
                     {
                         var TQ = new TableQuery()
@@ -158,6 +160,8 @@ namespace SelroVan
                     {
 
                     }
+
+                    Task.WaitAll(downloads.ToArray());
                 }
             }
         }

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Threading;
 using Xunit;
 
 namespace SelroVan.Tests
@@ -9,8 +10,12 @@ namespace SelroVan.Tests
         public void FirstStartSyncsAndShowsNewsAndThemes()
         {
             Phone.Start();
+            // The sync reaches 100 only once every cover is on disk, and stays there.
+            Assert.True(SpinWait.SpinUntil(() => App.SyncFinished == 100, 15000));
+            Assert.Equal(7, Directory.GetFiles(Path.Combine(Files, "ov"), "*.jpg").Length);
             Assert.Contains("Do you have a vital code?", Do("show"));
             WaitFor("100 %");
+            Assert.Equal(100, App.SyncFinished);
 
             string home = Do("back");
             Assert.StartsWith("== 5d SelroVan ==", home);
