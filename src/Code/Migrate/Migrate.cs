@@ -33,13 +33,15 @@ namespace SelroVan.Code.Migrate
                 try
                 {
                     List<KV> records;
-                    // Opened directly, outside Db.GetConn, and closed right after the read.
-                    SQLite.SQLiteConnection conn = new SQLite.SQLiteConnection(FilePath, true);
-                    lock (conn)
+                    // Opened directly, outside Db.GetConn, and closed right after the read, also when
+                    // the read fails.
+                    using (SQLite.SQLiteConnection conn = new SQLite.SQLiteConnection(FilePath, true))
                     {
-                        records = conn.Query<KV>("SELECT * FROM Content");
+                        lock (conn)
+                        {
+                            records = conn.Query<KV>("SELECT * FROM Content");
+                        }
                     }
-                    conn.Close();
 
                     if (records != null)
                     {

@@ -53,8 +53,8 @@ namespace SelroVan.Views.Tools
             string path = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
 
             // Lists every directory under the app data folder and the files directly in each one,
-            // for display only.
-            IEnumerable<string> dirs = Directory.EnumerateDirectories("./data/data/com.selrovan.app/");
+            // for display only; none when that folder is missing.
+            IEnumerable<string> dirs = Directory.Exists("./data/data/com.selrovan.app/") ? Directory.EnumerateDirectories("./data/data/com.selrovan.app/") : new string[0];
             this.T5.Text = "Dir5: " + path + " | ";
             foreach(string d in dirs)
             {
@@ -76,12 +76,13 @@ namespace SelroVan.Views.Tools
                     List<KV> l;
                     // The second argument asks SQLite-net to store dates as ticks. Only the
                     // Content table is read here, as key and value strings.
-                    SQLiteConnection db = new SQLiteConnection(pathDb, true);
-                    lock (db)
+                    using (SQLiteConnection db = new SQLiteConnection(pathDb, true))
                     {
-                        l = db.Query<KV>("SELECT * FROM Content");
+                        lock (db)
+                        {
+                            l = db.Query<KV>("SELECT * FROM Content");
+                        }
                     }
-                    db.Close();
 
                     if (l != null)
                     {
@@ -94,7 +95,7 @@ namespace SelroVan.Views.Tools
                 catch (Exception e)
                 {
                     // Any failure while opening or reading is shown in the label rather than
-                    // thrown. The connection is then not closed.
+                    // thrown.
                     this.T2.Text += "Error: " + e.ToString();
                 }
             }
