@@ -56,7 +56,7 @@ namespace SelroVan.Views
         /// <summary>
         /// Runs on a worker thread. It stores the raw server response under key "8" and rebuilds
         /// the news buttons on the UI thread. Any failure, such as no network, is swallowed and the
-        /// cached news stays visible.
+        /// cached news stays visible; a reply that is not a news list leaves the cache as it is.
         /// </summary>
         public async void syncNews()
         {
@@ -66,6 +66,7 @@ namespace SelroVan.Views
                 try
                 {
                     string result =  Http.GetFromServer(Http.Functions.News, string.Format("&os={0}", Device.OS.ToString()));
+                    if (JsonConvert.DeserializeObject<List<NewsData>>(result) == null) return;
                   
                     var storage = new TableQuery();
                     storage.Id = "8";
@@ -230,10 +231,12 @@ namespace SelroVan.Views
             else
             {
                 // Seeds LastRenderWidth with the screen width so the first SizeChanged at that
-                // same width does not render the themes twice.
+                // same width does not render the themes twice; the layout is then made here for
+                // the screen's orientation.
                 LastRenderWidth = Screen.Get().Width;
+                ScreenOrientation = Screen.Get().Orientation;
 
-                Load();
+                RenderLayout();
             }
 
             App.FirstStartDone = true;
