@@ -316,7 +316,8 @@ namespace SelroVan.Views.Video
             }
 
             // Total frames over all clips is computed once and is the denominator for the progress
-            // bar. For clips of 10×3 and 20×2 the total is 70.
+            // bar. Each clip plays one pass more than its repeat count, so for clips of 10×3 and
+            // 20×2 the total is 10×4 + 20×3 = 100.
             if (this.Progress_All == 0)
             {
                 foreach (List<string> v in this.ItemCnfg.Videos)
@@ -325,7 +326,7 @@ namespace SelroVan.Views.Video
                     int mx = 0;
                     if (int.TryParse(v[1], out c) && int.TryParse(v[2], out mx))
                     {
-                        this.Progress_All += (c * mx);
+                        this.Progress_All += (c * (mx + 1));
                     }
                 }
             }
@@ -419,8 +420,8 @@ namespace SelroVan.Views.Video
                     this.PanelImgs.IsVisible = true;
 
                     Image ItemImage = (Image)this.PanelImgs.Children[ix];
-                    ItemImage.IsVisible = true;
                     LastImage.IsVisible = false;
+                    ItemImage.IsVisible = true;
                     LastImage = ItemImage;
                     ix++;
 
@@ -456,8 +457,8 @@ namespace SelroVan.Views.Video
 
         private async Task<int> setProgress()
         {
-            // The ratio can pass 1, because each clip plays one pass more than its repeat count,
-            // which is counted in Progress_All.
+            // The ratio reaches 1 with the last frame, as Progress_All counts every pass of every
+            // clip.
             double zeroToOne = this.Progress_Ix / this.Progress_All;
 
             await this.progress.ProgressTo(zeroToOne, 500, Easing.Linear);
