@@ -37,7 +37,7 @@ namespace SelroVan
         /// <summary>
         /// Same red as BgRedColor (187, 57, 57 is bb3939) at 5% opacity, used as a faint tint.
         /// </summary>
-        public static Xamarin.Forms.Color BgOverlay = Xamarin.Forms.Color.FromRgba(187, 57, 57, 0.05);
+        public static Xamarin.Forms.Color BgOverlay = Xamarin.Forms.Color.FromRgba(187 / 255.0, 57 / 255.0, 57 / 255.0, 0.05);
         /// <summary>
         /// Set once in the constructor and read through this static field by other code.
         /// </summary>

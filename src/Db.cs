@@ -69,17 +69,17 @@ namespace SelroVan
         {
             try
             {
-                var conn = Db.GetConn();
-                // Get opens and closes its own connection; a missing row makes this a no-op, but
-                // the connection opened here is then left open.
-                var Kv = Get(_Id);
-                if (Kv != null)
+                using (var conn = Db.GetConn())
                 {
-                    lock (conn)
+                    // Get opens and closes its own connection; a missing row makes this a no-op.
+                    var Kv = Get(_Id);
+                    if (Kv != null)
                     {
-                        conn.Delete(Kv);
+                        lock (conn)
+                        {
+                            conn.Delete(Kv);
+                        }
                     }
-                    conn.Close();
                 }
             }
             catch { }

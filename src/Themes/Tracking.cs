@@ -14,6 +14,8 @@ namespace SelroVan.Themes
         public string Id { get; set; }
         public int Count { get; set; }
 
+        private static readonly object ViewedLock = new object();
+
         /// <summary>
         /// Adds one to the view count, creating the row with a count of 1 on the first view.
         /// </summary>
@@ -21,7 +23,7 @@ namespace SelroVan.Themes
         {
             using (SQLite.SQLiteConnection conn = Db.GetConn())
             {
-                lock (conn)
+                lock (ViewedLock)
                 {
                     var record = conn.Find<Tracking>(_Id);
                     if(record != null)
