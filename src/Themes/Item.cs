@@ -96,7 +96,7 @@ namespace SelroVan.Themes
         {
             App.SyncThemeFinished = 2;
             //sync with server
-            string konfig_data = Http.GetFromServer(Http.Functions.getThemeConfig, string.Format("&themeid={0}", _Id));
+            string konfig_data = await Task.Run(() => Http.GetFromServer(Http.Functions.getThemeConfig, string.Format("&themeid={0}", _Id)));
 
             App.SyncThemeFinished = 10;
 

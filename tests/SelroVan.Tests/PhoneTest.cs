@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using Plugin.InAppBilling;
 using SQLite;
@@ -63,6 +65,15 @@ namespace SelroVan.Tests
             }
             Assert.Contains(text, screen);
             return screen;
+        }
+
+        /// <summary>Points the app at a server that holds each request for some seconds, then drops it.</summary>
+        protected static IDisposable SlowServer(double seconds)
+        {
+            var slow = new TcpListener(IPAddress.Loopback, 0);
+            slow.Start();
+            Http.ServerAddress = string.Format("http://127.0.0.1:{0}/api.aspx", ((IPEndPoint)slow.LocalEndpoint).Port);
+            return new Timer(_ => slow.Stop(), null, (int)(seconds * 1000), Timeout.Infinite);
         }
 
         /// <summary>Writes the older app's database: a Content table of keys and values.</summary>

@@ -1,7 +1,4 @@
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using Plugin.InAppBilling;
 using Xunit;
 
@@ -23,10 +20,7 @@ namespace SelroVan.Tests
             Assert.Equal("OLD1", TableQuery.Get("5").Value);
 
             // The page answers while the server takes its time, and shows the answer once it comes.
-            var slow = new TcpListener(IPAddress.Loopback, 0);
-            slow.Start();
-            Http.ServerAddress = string.Format("http://127.0.0.1:{0}/api.aspx", ((IPEndPoint)slow.LocalEndpoint).Port);
-            using var answer = new Timer(_ => slow.Stop(), null, 3000, Timeout.Infinite);
+            using var slow = SlowServer(3);
             Do("type ABC");
             string waiting = Do("tap Save");
             Assert.StartsWith("== Vital Code ==", waiting);

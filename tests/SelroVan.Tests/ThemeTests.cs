@@ -167,9 +167,11 @@ namespace SelroVan.Tests
             Do("tap Inner Calm");
             WaitFor("Inner Calm: Sit down comfortably.");
             Do("tap Back");
-            Phone.Server.Dispose();
+            using var slow = SlowServer(3);
 
-            Do("tap Good Sleep");
+            // The page shows while the server takes its time, and then the failure.
+            Assert.DoesNotContain("Sorry, there where problems", Do("tap Good Sleep"));
+            Assert.StartsWith("== Good Sleep ==", Do("show"));
             string screen = WaitFor("Sorry, there where problems loading the data.");
             Assert.DoesNotContain("Sit down comfortably", screen);
             Assert.Null(TableQuery.Get("0002schlaf"));

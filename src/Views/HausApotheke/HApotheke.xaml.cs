@@ -128,8 +128,8 @@ namespace SelroVan.Views.HausApotheke
 
             App.PlayListIds = new List<string>();
             App.PlayListIndex = 0;
-            // Ids is assumed non-null here; Load checks for empty.
-            var themessplit = item.Ids.Split(',');
+            // A list with no ids gives none, as in Load.
+            var themessplit = (item.Ids ?? "").Split(',');
             foreach (var theme in themessplit)
             {
                 if (!string.IsNullOrEmpty(theme))
