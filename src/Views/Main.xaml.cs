@@ -233,8 +233,9 @@ namespace SelroVan.Views
                 // Seeds LastRenderWidth with the screen width so the first SizeChanged at that
                 // same width does not render the themes twice; the layout is then made here for
                 // the screen's orientation.
-                LastRenderWidth = Screen.Get().Width;
-                ScreenOrientation = Screen.Get().Orientation;
+                var screen = Screen.Get();
+                LastRenderWidth = screen.Width;
+                ScreenOrientation = screen.Orientation;
 
                 RenderLayout();
             }
