@@ -5,7 +5,7 @@ namespace SelroVan
         public static decimal getAvailableSpace()
         {
                 // Always returns the same fixed figure, whatever the device storage.
-                return (decimal)1000000;
+                return 1000000m;
         }
     }
 }

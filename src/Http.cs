@@ -26,7 +26,7 @@ namespace SelroVan
             {
                 // AppendQuerystring is appended raw, so it must start with "&" and already be
                 // URL-encoded.
-                string Url = string.Format("{0}?mode={1}{2}", ServerAddress, ((int)(Function)).ToString(), AppendQuerystring);
+                string Url = string.Format("{0}?mode={1}{2}", ServerAddress, (int)Function, AppendQuerystring);
                 using (WebClient wb = new WebClient())
                 {
                     if (!string.IsNullOrEmpty(AppendPost))

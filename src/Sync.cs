@@ -66,7 +66,7 @@ namespace SelroVan
                 {
                     // Images go under a folder named ov in the personal folder; the .nomedia file
                     // keeps the media scanner from listing them.
-                    var path = ((string)Environment.GetFolderPath(Environment.SpecialFolder.Personal)).TrimEnd('/') + "/ov/";
+                    var path = Environment.GetFolderPath(Environment.SpecialFolder.Personal).TrimEnd('/') + "/ov/";
                     if (!Directory.Exists(path))
                     {
                         Directory.CreateDirectory(path);
@@ -124,7 +124,7 @@ namespace SelroVan
 
                                     // Maps image progress onto 15..100; e.g. 2 of 4 loaded gives
                                     // 50, then 15 + 50 * 0.85 = 57.
-                                    var pp = (((double)ImgsLoaded / (double)ImgsTotalcount) * 100.0);
+                                    var pp = (((double)ImgsLoaded / ImgsTotalcount) * 100.0);
                                     pp = (int)(15.0 + (pp * .85));
                                     App.SyncFinished = (int)pp;
                                 }

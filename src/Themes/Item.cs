@@ -127,12 +127,12 @@ namespace SelroVan.Themes
             Kv.Value = data;
 
             // Images are stored under MyDocuments/theme/<lowercased id>/.
-            string documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments).ToString().TrimEnd('/') + "/theme/";
+            string documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments).TrimEnd('/') + "/theme/";
             if (!System.IO.Directory.Exists(documentsPath))
             {
                 System.IO.Directory.CreateDirectory(documentsPath);
             }
-            documentsPath = documentsPath + "" + _Id.ToLower() + "/";
+            documentsPath = documentsPath + _Id.ToLower() + "/";
             if (!System.IO.Directory.Exists(documentsPath))
             {
                 System.IO.Directory.CreateDirectory(documentsPath);
@@ -189,7 +189,7 @@ namespace SelroVan.Themes
                             // so the loop below can finish with missing files.
                             if (e.Error == null)
                             {
-                                var bytes = (byte[])e.Result;
+                                var bytes = e.Result;
                                 System.IO.File.WriteAllBytes(System.IO.Path.Combine(documentsPath, Filename), bytes);
                             }
 
@@ -198,7 +198,7 @@ namespace SelroVan.Themes
                             // The 15–100 range is mapped from the fraction done. For example, 20
                             // of 40 files done gives 50%, and 15 + 50 × 0.85 = 57.5, which becomes
                             // 57.
-                            double db = ((double)FilesDownloadedIndex / (double)TotalFiles) * 100;
+                            double db = ((double)FilesDownloadedIndex / TotalFiles) * 100;
                             db = (int)(15 + (db * 0.85));
                             App.SyncThemeFinished = (int)db;
                         };

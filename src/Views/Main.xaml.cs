@@ -250,10 +250,7 @@ namespace SelroVan.Views
         private async void StartSync()
         {     
 
-            var Sy = new Sync();
-
-
-            if (await Sy.start()==1)
+            if (await new Sync().start()==1)
             {
                 Cnfg = Config.Get(false, false);
 
@@ -403,7 +400,7 @@ namespace SelroVan.Views
 
                     // Cover images are read from the ov folder under the personal folder, as the
                     // lower-cased theme id with .jpg, e.g. ov/abc.jpg.
-                    string fileName = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal).ToString().TrimEnd('/') + "/ov/", string.Format("{0}.jpg", Theme_Row.Item.Id.ToLower()));
+                    string fileName = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal).TrimEnd('/') + "/ov/", string.Format("{0}.jpg", Theme_Row.Item.Id.ToLower()));
                     imgbtn.Source = fileName;
                     imgbtn.Aspect = Aspect.AspectFit;
                     imgbtn.WidthRequest = ThemenWidth;
@@ -447,7 +444,7 @@ namespace SelroVan.Views
                     label.Text = Theme_Row.Item.Title;
                     label.HorizontalOptions = LayoutOptions.CenterAndExpand;
                     label.HorizontalTextAlignment = TextAlignment.Center;
-                    label.Style = (Style)Common.GetStyle("labelHome");
+                    label.Style = Common.GetStyle("labelHome");
 
                     Box.Children.Add(image);
                     Box.Children.Add(label);

@@ -27,7 +27,6 @@ namespace SelroVan.Code.Device
         /// </summary>
         private async void VibrateAsync(int Count)
         {
-            var vibrator = CrossVibrate.Current;
             for (int i = 0; i < Count; i++)
             {
                 CrossVibrate.Current.Vibration(TimeSpan.FromMilliseconds(500));

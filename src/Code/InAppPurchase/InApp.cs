@@ -42,7 +42,7 @@ namespace SelroVan.Code.InAppPurchase
                     List<string> ProductIds = new List<string>();
                     foreach (var item in items)
                     {
-                        string ProductId = item.ProductId.ToString();
+                        string ProductId = item.ProductId;
                         // A leading "c2" prefix is stripped so the stored ids match the theme ids.
                         ProductIds.Add(ProductId.StartsWith("c2") ? ProductId.Substring(2) : ProductId);  //die c2 vorne dran entfernen
                     }

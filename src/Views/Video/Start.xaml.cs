@@ -97,7 +97,7 @@ namespace SelroVan.Views.Video
                     else
                     {
                         // Rechnung nicht bezahlt
-                        await DisplayAlert("Error", Result.ToString(), "Ok");
+                        await DisplayAlert("Error", Result, "Ok");
                     }
                 }
             }
@@ -197,7 +197,7 @@ namespace SelroVan.Views.Video
                 else
                 {
                     // Single, show condition
-                    string Url = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal).ToString().TrimEnd('/') + "/ov/", string.Format("{0}.jpg", this.Item.Id.ToLower()));
+                    string Url = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal).TrimEnd('/') + "/ov/", string.Format("{0}.jpg", this.Item.Id.ToLower()));
                     Img1.Source = Url;
                     Img1.Aspect = Aspect.AspectFill;
                     Img1.HeightRequest = 100;
@@ -244,7 +244,7 @@ namespace SelroVan.Views.Video
                     Text = Text.Replace("<br>", Environment.NewLine);
                     Text = Text.Replace("<li>", Environment.NewLine + "- ");
                     Text = Common.removeHtml(Text);
-                    this.Step1_Text.Text = (Text);
+                    this.Step1_Text.Text = Text;
                 }
                 else
                 {

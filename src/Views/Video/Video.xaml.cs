@@ -337,7 +337,7 @@ namespace SelroVan.Views.Video
                 return;
             }
 
-            string path = string.Format("{0}/theme/{1}/", Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments).ToString().TrimEnd('/'), this.Item.Id.ToLower());
+            string path = string.Format("{0}/theme/{1}/", Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments).TrimEnd('/'), this.Item.Id.ToLower());
 
             bool isVorbereitung = false;
             // Preparation clips load from bundled files named without the "vorbereitung" part, not
