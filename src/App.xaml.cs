@@ -71,14 +71,14 @@ namespace SelroVan
                 new Setter { Property = Label.FontSizeProperty, Value = 12 },
                 new Setter { Property = Label.HorizontalTextAlignmentProperty, Value = "Center" },
                 new Setter { Property = Label.TextColorProperty, Value = Xamarin.Forms.Color.FromHex("FFFFFF")},
-                new Setter { Property = Label.BackgroundColorProperty, Value = Xamarin.Forms.Color.FromHex("bb3939")},
+                new Setter { Property = Label.BackgroundColorProperty, Value = BgRedColor},
                 }
             };
             Style red_Page = new Style(typeof(ContentPage))
             {
                 Setters =
                 {
-                new Setter { Property = Label.BackgroundColorProperty, Value = Xamarin.Forms.Color.FromHex("bb3939")},
+                new Setter { Property = Label.BackgroundColorProperty, Value = BgRedColor},
                 }
             };
             Style yellow_Page = new Style(typeof(ContentPage))
@@ -111,9 +111,9 @@ namespace SelroVan
                 Setters =
                 {
                 new Setter { Property =Button.BorderWidthProperty, Value = 2 },
-                new Setter { Property =Button.BorderColorProperty, Value = Xamarin.Forms.Color.FromHex("bb3939") },
+                new Setter { Property =Button.BorderColorProperty, Value = BgRedColor },
                 new Setter { Property =Button.BorderRadiusProperty, Value = 0 },
-                new Setter { Property =Button.BackgroundColorProperty, Value = Xamarin.Forms.Color.FromHex("8e0202") },
+                new Setter { Property =Button.BackgroundColorProperty, Value = BgColor },
                 new Setter { Property = Button.TextColorProperty, Value = Xamarin.Forms.Color.FromHex("FFFFFF")},
                 new Setter { Property =Button.HeightRequestProperty, Value =60},
                 }

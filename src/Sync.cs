@@ -139,7 +139,7 @@ namespace SelroVan
                                 }
                             };
 
-                            var url = new System.Uri(string.Format("{0}?mode=4&themeid={1}", Http.ServerAddress, item.Id));
+                            var url = new System.Uri(string.Format("{0}?mode={1}&themeid={2}", Http.ServerAddress, (int)Http.Functions.getThemeImg, item.Id));
                             downloads.Add(client.DownloadDataTaskAsync(url));
                             client.Dispose();
                         }
