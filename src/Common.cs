@@ -140,7 +140,7 @@ namespace SelroVan
         }
         public static string getXMLValue(string Knoten, string xml, string FirstNode = "/Parameter/", string ValueAttribute = "", string ValueAttribute2 = "", string ValueAttribute3 = "")
         {
-            string ri = "";
+            string result = "";
             try
             {
                 // This is a plain text search, not XML parsing: only the first "<Knoten>" and
@@ -157,13 +157,13 @@ namespace SelroVan
                     endeKnoten = endeKnoten - startKnoten;
                     // If the end tag comes before the start tag, the length is negative; Substring
                     // throws and the catch returns "".
-                    ri = xml.Substring(startKnoten, endeKnoten);
+                    result = xml.Substring(startKnoten, endeKnoten);
                 }
             }
             catch (Exception)
             {
             }
-            return ri;
+            return result;
         }
 
         public static string EncryptShort(string value)

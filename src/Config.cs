@@ -22,18 +22,18 @@ namespace SelroVan
         {
             // Any failure in loading, parsing or title selection returns null, or a partly filled
             // config, and the exception is swallowed.
-            Config ConfigList = null;
+            Config Cnfg = null;
             try
             {
                 TableQuery Kv = TableQuery.Get("1");
                 if (Kv != null && !string.IsNullOrEmpty(Kv.Value))
                 {
-                    ConfigList = Common.ToObject<Config>(Kv.Value);
+                    Cnfg = Common.ToObject<Config>(Kv.Value);
 
                     // Cultures not listed below keep whatever Title the JSON held.
                     var sCulture = TranslationManager.GetCultureShort();
 
-                    foreach (var item in ConfigList.Items)
+                    foreach (var item in Cnfg.Items)
                     {
                         switch (sCulture)
                         {
@@ -83,10 +83,10 @@ namespace SelroVan
                             {
                                 // Freshly parsed items have Bought set only if the JSON sets it,
                                 // so this checks for a package already marked bought there.
-                                paketexists = ConfigList.Items.FindAll(t => t.Id.ToLower().Contains("0011paket") && t.Bought).Count > 0;
+                                paketexists = Cnfg.Items.FindAll(t => t.Id.ToLower().Contains("0011paket") && t.Bought).Count > 0;
                             }
                             catch { }
-                            foreach (Themes.Item item in ConfigList.Items)
+                            foreach (Themes.Item item in Cnfg.Items)
                             {
                                 // An owned package, a free item, the super app, or a stored
                                 // purchase each mark the item bought. The flag is only ever set,
@@ -103,7 +103,7 @@ namespace SelroVan
                     {
                         try
                         {
-                            foreach (Themes.Item item in ConfigList.Items)
+                            foreach (Themes.Item item in Cnfg.Items)
                             {
                                 // An item counts as loaded when a key-value row exists under its
                                 // id. This opens one database connection for each item.
@@ -120,12 +120,12 @@ namespace SelroVan
                         try
                         {
                             var seen = Themes.Tracking.Get();
-                            foreach (Themes.Item It in ConfigList.Items)
+                            foreach (Themes.Item item in Cnfg.Items)
                             {
                                 // Ids are compared case-insensitively against tracking records.
-                                if (seen.FindAll(t => t.Id.ToLower() == It.Id.ToLower()).Count > 0)
+                                if (seen.FindAll(t => t.Id.ToLower() == item.Id.ToLower()).Count > 0)
                                 {
-                                    It.Seen = true;
+                                    item.Seen = true;
                                 }
                             }
                         }
@@ -134,7 +134,7 @@ namespace SelroVan
                 }
             }
             catch { }
-            return ConfigList;
+            return Cnfg;
         }
         public static Themes.Item GetTheme(string ThemeId)
         {

@@ -16,8 +16,8 @@ namespace SelroVan
         /// </summary>
         public static SQLiteConnection GetConn()
         {
-            string ps = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "db1.db3");
-            var conn = new SQLiteConnection(ps, storeDateTimeAsTicks: true);
+            string dbPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "db1.db3");
+            var conn = new SQLiteConnection(dbPath, storeDateTimeAsTicks: true);
             return conn;
         }
         public static void InitTables()

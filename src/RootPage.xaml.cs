@@ -79,7 +79,7 @@ namespace SelroVan
             Detail = new NavigationPage(new Views.MyPlaylist.MyPList());
         }
 
-        void ex(object sender, ItemTappedEventArgs e){
+        void OnMenuItemTapped(object sender, ItemTappedEventArgs e){
             NavigateTo(e.Item as MenuItem);
         }
     }

@@ -124,9 +124,9 @@ namespace SelroVan
 
                                     // Maps image progress onto 15..100; e.g. 2 of 4 loaded gives
                                     // 50, then 15 + 50 * 0.85 = 57.
-                                    var pp = (((double)ImgsLoaded / ImgsTotalcount) * 100.0);
-                                    pp = (int)(15.0 + (pp * .85));
-                                    App.SyncFinished = (int)pp;
+                                    var percent = (((double)ImgsLoaded / ImgsTotalcount) * 100.0);
+                                    percent = (int)(15.0 + (percent * .85));
+                                    App.SyncFinished = (int)percent;
                                 }
                                 else
                                 {

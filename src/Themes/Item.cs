@@ -52,7 +52,7 @@ namespace SelroVan.Themes
         public bool Loaded { get; set; }
 
 
-        private static ItemConfig It;
+        private static ItemConfig ItemCnfg;
         private static TableQuery Kv;
         /// <summary>
         /// Returns the cached config for a theme, or syncs it from the server when no cached value
@@ -60,7 +60,7 @@ namespace SelroVan.Themes
         /// </summary>
         public static async Task<ItemConfig> GetConfig(string _Id)
         {
-            It = null;
+            ItemCnfg = null;
             TableQuery Kv = TableQuery.Get(_Id);
             if (Kv == null || string.IsNullOrWhiteSpace(Kv.Value))
             {
@@ -73,7 +73,7 @@ namespace SelroVan.Themes
                 // the server again.
                 try
                 {
-                    It = Common.ToObject<ItemConfig>(Kv.Value);
+                    ItemCnfg = Common.ToObject<ItemConfig>(Kv.Value);
                 }
                 catch
                 {
@@ -85,7 +85,7 @@ namespace SelroVan.Themes
                 App.SyncThemeFinished = 100;
             }
 
-            return It;
+            return ItemCnfg;
         }
 
         /// <summary>
@@ -102,7 +102,7 @@ namespace SelroVan.Themes
 
             try
             {
-                It = Common.ToObject<ItemConfig>(konfig_data);
+                ItemCnfg = Common.ToObject<ItemConfig>(konfig_data);
             }
             catch
             {
@@ -110,7 +110,7 @@ namespace SelroVan.Themes
             }
 
             //wenn vorhanden downloaden
-            if (It != null)
+            if (ItemCnfg != null)
             {
                 // The raw server text is passed on so it can be cached only after every download
                 // has completed.
@@ -149,28 +149,28 @@ namespace SelroVan.Themes
             //anzahl alle bilder
             int TotalFiles = 0;
             int FilesDownloadedIndex = 0;
-            List<int> load_stages = new List<int>();
+            List<int> DoneVideoIds = new List<int>();
             // First pass: sums the image counts so progress can be expressed as a percentage. A
             // duplicate video id counts only once, matching the second pass. Each entry is read as
             // [videoId, imageCount].
-            foreach (List<string> img in It.Videos)
+            foreach (List<string> img in ItemCnfg.Videos)
             {
-                if (Int32.TryParse(img[0], out Int32 VideoID) && !load_stages.Contains(VideoID))
+                if (Int32.TryParse(img[0], out Int32 VideoID) && !DoneVideoIds.Contains(VideoID))
                 {
                     int ImgCount = 0;
                     // A count that fails to parse stays 0, so that video adds no files.
                     Int32.TryParse(img[1], out ImgCount);
                     TotalFiles += ImgCount;
 
-                    load_stages.Add(VideoID);
+                    DoneVideoIds.Add(VideoID);
                 }
             }
-            load_stages.Clear();
+            DoneVideoIds.Clear();
 
             //load full
-            foreach (List<string> img in It.Videos)
+            foreach (List<string> img in ItemCnfg.Videos)
             {
-                if (Int32.TryParse(img[0], out Int32 VideoID) && !load_stages.Contains(VideoID))
+                if (Int32.TryParse(img[0], out Int32 VideoID) && !DoneVideoIds.Contains(VideoID))
                 {
                     int ImgCount = 0;
                     Int32.TryParse(img[1], out ImgCount);
@@ -198,16 +198,16 @@ namespace SelroVan.Themes
                             // The 15–100 range is mapped from the fraction done. For example, 20
                             // of 40 files done gives 50%, and 15 + 50 × 0.85 = 57.5, which becomes
                             // 57.
-                            double db = ((double)FilesDownloadedIndex / TotalFiles) * 100;
-                            db = (int)(15 + (db * 0.85));
-                            App.SyncThemeFinished = (int)db;
+                            double percent = ((double)FilesDownloadedIndex / TotalFiles) * 100;
+                            percent = (int)(15 + (percent * 0.85));
+                            App.SyncThemeFinished = (int)percent;
                         };
                         Uri DownloadURL = new Uri(string.Format("{0}?mode=11&themeid={1}&no={2}&n={3}", Http.ServerAddress, _Id, VideoID, i));
                         webClient.DownloadDataAsync(DownloadURL);
                         webClient.Dispose();
                     }
 
-                    load_stages.Add(VideoID);
+                    DoneVideoIds.Add(VideoID);
                 }
             }
 

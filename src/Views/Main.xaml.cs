@@ -377,7 +377,7 @@ namespace SelroVan.Views
 
             int Fully_Render_Start = Fully_Render;
 
-            List<StackLayout> Glv = new List<StackLayout>();
+            List<StackLayout> Rows = new List<StackLayout>();
 
 
             double ThemenWidth = Width / Fully_Render - 1;
@@ -426,7 +426,7 @@ namespace SelroVan.Views
                     box.Children.Add(imgbtn);
 
 
-                    StackLayout Box = new StackLayout();
+                    StackLayout TitleBox = new StackLayout();
 
 
                     Image image = new Image();
@@ -446,32 +446,32 @@ namespace SelroVan.Views
                     label.HorizontalTextAlignment = TextAlignment.Center;
                     label.Style = Common.GetStyle("labelHome");
 
-                    Box.Children.Add(image);
-                    Box.Children.Add(label);
+                    TitleBox.Children.Add(image);
+                    TitleBox.Children.Add(label);
 
 
                     box.GestureRecognizers.Add(tapGestureRecognizer);
                     // X and size are proportional, so the arrow and title block spans the full
                     // tile. Y is an absolute offset of TitleHeight, roughly the middle of the
                     // image.
-                    box.Children.Add(Box, new Rectangle(0, TitleHeight, 1, 1), AbsoluteLayoutFlags.XProportional | AbsoluteLayoutFlags.SizeProportional);
+                    box.Children.Add(TitleBox, new Rectangle(0, TitleHeight, 1, 1), AbsoluteLayoutFlags.XProportional | AbsoluteLayoutFlags.SizeProportional);
 
 
 
 
                     // Opens a new horizontal row when the previous one holds Fully_Render_Start
                     // tiles. The counter is reset to 0 and then raised to 1, so the first tile
-                    // always opens a row and Glv is never empty when indexed.
+                    // always opens a row and Rows is never empty when indexed.
                     if (Fully_Render == Fully_Render_Start)
                     {
-                        StackLayout LeftRow = new StackLayout();
+                        StackLayout Row = new StackLayout();
 
-                        LeftRow.Orientation = StackOrientation.Horizontal;
-                        LeftRow.HorizontalOptions = LayoutOptions.CenterAndExpand;
+                        Row.Orientation = StackOrientation.Horizontal;
+                        Row.HorizontalOptions = LayoutOptions.CenterAndExpand;
 
                         Fully_Render = 0;
 
-                        Glv.Add(LeftRow);
+                        Rows.Add(Row);
 
 
 
@@ -479,7 +479,7 @@ namespace SelroVan.Views
 
                     Fully_Render = Fully_Render + 1;
 
-                    Glv[Glv.Count - 1].Children.Add(box);
+                    Rows[Rows.Count - 1].Children.Add(box);
 
 
                 }
@@ -491,7 +491,7 @@ namespace SelroVan.Views
 
             //themen uebersicht einfuegen
             TopThemes.Children.Clear();
-            foreach (StackLayout r in Glv)
+            foreach (StackLayout r in Rows)
             {
                 TopThemes.Children.Add(r);
             }

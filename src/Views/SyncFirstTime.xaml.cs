@@ -15,7 +15,7 @@ namespace SelroVan.Views
     public partial class SyncFirstTime : ContentPage
     {
 
-        Timer Ti = new Timer();
+        Timer StatusTimer = new Timer();
 
         /// <summary>
         /// The timer and texts are only set up while the sync is below 100. If it is already done,
@@ -32,9 +32,9 @@ namespace SelroVan.Views
 
                 SetStatus();
        
-                Ti.Interval = 1000;
-                Ti.Elapsed += TimerElapsed;
-                Ti.Enabled = true;
+                StatusTimer.Interval = 1000;
+                StatusTimer.Elapsed += TimerElapsed;
+                StatusTimer.Enabled = true;
 
 
 
@@ -81,7 +81,7 @@ namespace SelroVan.Views
             // the now-present config.
             if (v == 100)
             {
-                Ti.Enabled = false;
+                StatusTimer.Enabled = false;
                 reloadMain();
             }
 

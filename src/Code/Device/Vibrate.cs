@@ -11,8 +11,8 @@ namespace SelroVan.Code.Device
         /// </summary>
         public static void Do(int Count = 1)
         {
-            TableQuery Vibrate = TableQuery.Get("2");
-            if (Vibrate != null && Vibrate.Value != null && Vibrate.Value == "1")
+            TableQuery VibrateOff = TableQuery.Get("2");
+            if (VibrateOff != null && VibrateOff.Value != null && VibrateOff.Value == "1")
             {
                 //deaktiviert
                 return;

@@ -25,11 +25,11 @@ namespace SelroVan.Code.InAppPurchase
         public static async Task<int> LoadAndSaveTask()
         {
             var billing = CrossInAppBilling.Current;
-            var conn = false;
+            var connected = false;
             try
             {
-                conn = await billing.ConnectAsync();
-                if (!conn)
+                connected = await billing.ConnectAsync();
+                if (!connected)
                 {
                     return 0;
                 }

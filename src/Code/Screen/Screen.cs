@@ -9,21 +9,21 @@ namespace SelroVan.Code.Screen
         /// </summary>
         public static Screen Get()
         {
-            Screen tmp = new Screen();
-            Plugin.XamJam.Screen.Abstractions.ScreenSize ProcessedData = Plugin.XamJam.Screen.CrossScreen.Current.Size;
+            Screen screen = new Screen();
+            Plugin.XamJam.Screen.Abstractions.ScreenSize size = Plugin.XamJam.Screen.CrossScreen.Current.Size;
 
-            tmp.Width = ProcessedData.Width;
-            tmp.Height = ProcessedData.Height;
-            if (tmp.Width > tmp.Height)
+            screen.Width = size.Width;
+            screen.Height = size.Height;
+            if (screen.Width > screen.Height)
             {
-                tmp.Orientation = OrientationType.Landscape;
+                screen.Orientation = OrientationType.Landscape;
             }
             else
             {
-                tmp.Orientation = OrientationType.Portrait;
+                screen.Orientation = OrientationType.Portrait;
             }
 
-            return tmp;
+            return screen;
         }
 
         public double Height;

@@ -13,19 +13,19 @@ namespace SelroVan.Code.VitalCode
         /// </summary>
         public static int getCode()
         {
-            int promocode = 0;
+            int mode = 0;
             try
             {
-                TableQuery SuperApp = TableQuery.Get("3");
-                if (SuperApp != null && SuperApp.Value != null)
+                TableQuery ModeRec = TableQuery.Get("3");
+                if (ModeRec != null && ModeRec.Value != null)
                 {
-                    int.TryParse(SuperApp.Value, out promocode);
+                    int.TryParse(ModeRec.Value, out mode);
                 }
             }
             catch (Exception ex)
             {
             }
-            return promocode;
+            return mode;
         }
         public static bool IsSuperApp()
         {

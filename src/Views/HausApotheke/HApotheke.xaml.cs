@@ -55,10 +55,10 @@ namespace SelroVan.Views.HausApotheke
         {
             // Muss vor dem Kauf gesetzt werden, damit der Kaufablauf diese Seite erreicht.
             App.Nav_Hausapotheke = this; // Muss übergeben werden, die mainpage liegt am Stack und kann sonst nicht aufgerufen werden.
-            DoBuyIOSAsync();
+            DoBuyAsync();
         }
 
-        private async void DoBuyIOSAsync()
+        private async void DoBuyAsync()
         {
             string PackIdent = "0011paket";
             // Android with an active vital code buys the "c" variant of the package.

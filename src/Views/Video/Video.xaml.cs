@@ -34,8 +34,8 @@ namespace SelroVan.Views.Video
 
         private bool IsFromPlaylistAfterFirstVideo = false;
 
-        private FancyButton Btn1 = new FancyButton();
-        private FancyButton Btn2 = new FancyButton();
+        private FancyButton ThumbLeft = new FancyButton();
+        private FancyButton ThumbRight = new FancyButton();
         
         public Video(SelroVan.Themes.Item _Item, ItemConfig _ItemCnfg)
         {
@@ -53,8 +53,8 @@ namespace SelroVan.Views.Video
 
             // Setting "7" equal to "1" turns on autoplay, which then runs clips without the thumb
             // buttons being held.
-            TableQuery aP = TableQuery.Get("7");
-            if (aP != null && aP.Value != null && aP.Value == "1")
+            TableQuery autoPlay = TableQuery.Get("7");
+            if (autoPlay != null && autoPlay.Value != null && autoPlay.Value == "1")
             {
                 this.AutoPlay = true;
             }
@@ -97,8 +97,8 @@ namespace SelroVan.Views.Video
             //Playlist
             if (App.PlayListIds.Count > 0 && App.PlayListIndex >= 1)
             {
-                this.Btn1.TextColor = Color.Black;
-                this.Btn2.TextColor = Color.Black;
+                this.ThumbLeft.TextColor = Color.Black;
+                this.ThumbRight.TextColor = Color.Black;
                 this.IsFromPlaylistAfterFirstVideo = true;
             }
 
@@ -148,20 +148,20 @@ namespace SelroVan.Views.Video
                 height = s.Height;
             }
 
-            double Iw = 500;
+            double ImgWidth = 500;
             // The image panel is at most 500 wide and centred. For a width of 700 the offset is
             // 100, which puts the buttons at x 214 and 366.
             if (width > 500)
             {
-                double xx = (width - 500) / 2;
-                AbsoluteLayout.SetLayoutBounds(this.PanelImgs, new Rectangle(xx, 0, 500, 285));
+                double offset = (width - 500) / 2;
+                AbsoluteLayout.SetLayoutBounds(this.PanelImgs, new Rectangle(offset, 0, 500, 285));
 
-                AbsoluteLayout.SetLayoutBounds(this.Btn1, new Rectangle((xx + 114), 92, 110, 110));
-                AbsoluteLayout.SetLayoutBounds(this.Btn2, new Rectangle((xx + 266), 92, 110, 110));
+                AbsoluteLayout.SetLayoutBounds(this.ThumbLeft, new Rectangle((offset + 114), 92, 110, 110));
+                AbsoluteLayout.SetLayoutBounds(this.ThumbRight, new Rectangle((offset + 266), 92, 110, 110));
             }
             else
             {
-                Iw = width;
+                ImgWidth = width;
                 AbsoluteLayout.SetLayoutBounds(this.PanelImgs, new Rectangle(0, 0, width, 285));
 
                 // On narrow screens each button is centred in its half. For a width of 400, w is
@@ -170,13 +170,13 @@ namespace SelroVan.Views.Video
                 double b1x = w + 14;
                 double b2x = (width - w - 120);
 
-                AbsoluteLayout.SetLayoutBounds(this.Btn1, new Rectangle(b1x, 92, 110, 110));
-                AbsoluteLayout.SetLayoutBounds(this.Btn2, new Rectangle(b2x, 92, 110, 110));
+                AbsoluteLayout.SetLayoutBounds(this.ThumbLeft, new Rectangle(b1x, 92, 110, 110));
+                AbsoluteLayout.SetLayoutBounds(this.ThumbRight, new Rectangle(b2x, 92, 110, 110));
             }
 
             foreach (View i in this.PanelImgs.Children)
             {
-                i.WidthRequest = Iw;
+                i.WidthRequest = ImgWidth;
             }
 
             // The panel stays hidden until runImg shows the first frame while running.
@@ -185,37 +185,37 @@ namespace SelroVan.Views.Video
 
         private void InitTouchButtons()
         {
-            this.Btn1.Text = "";
-            this.Btn1.WidthRequest = 100;
-            this.Btn1.HeightRequest = 100;
-            this.Btn1.BackgroundColor = Color.White;
+            this.ThumbLeft.Text = "";
+            this.ThumbLeft.WidthRequest = 100;
+            this.ThumbLeft.HeightRequest = 100;
+            this.ThumbLeft.BackgroundColor = Color.White;
             // TextColor is the held state. Black means the thumb is down, and the property-changed
             // handlers below react only to changes of this property.
-            this.Btn1.TextColor = Color.White;
-            this.Btn1.BorderRadius = 140;
-            this.Btn1.PropertyChanged += Btn1_PropertyChanged;
-            this.Btn1.Image = new FileImageSource()
+            this.ThumbLeft.TextColor = Color.White;
+            this.ThumbLeft.BorderRadius = 140;
+            this.ThumbLeft.PropertyChanged += ThumbLeft_PropertyChanged;
+            this.ThumbLeft.Image = new FileImageSource()
             {
                 File = "daumen_l.png",
             };
 
-            this.Btn2.Text = "";
-            this.Btn2.WidthRequest = 100;
-            this.Btn2.HeightRequest = 100;
-            this.Btn2.BackgroundColor = Color.White;
-            this.Btn2.TextColor = Color.White;
-            this.Btn2.BorderRadius = 140;
-            this.Btn2.PropertyChanged += Btn2_PropertyChanged;
-            this.Btn2.Image = new FileImageSource()
+            this.ThumbRight.Text = "";
+            this.ThumbRight.WidthRequest = 100;
+            this.ThumbRight.HeightRequest = 100;
+            this.ThumbRight.BackgroundColor = Color.White;
+            this.ThumbRight.TextColor = Color.White;
+            this.ThumbRight.BorderRadius = 140;
+            this.ThumbRight.PropertyChanged += ThumbRight_PropertyChanged;
+            this.ThumbRight.Image = new FileImageSource()
             {
                 File = "daumen_r.png",
             };
 
-            this.Panel.Children.Add(this.Btn1, new Xamarin.Forms.Rectangle(105, 88, 110, 110));
-            this.Panel.Children.Add(this.Btn2, new Xamarin.Forms.Rectangle(266, 88, 110, 110));
+            this.Panel.Children.Add(this.ThumbLeft, new Xamarin.Forms.Rectangle(105, 88, 110, 110));
+            this.Panel.Children.Add(this.ThumbRight, new Xamarin.Forms.Rectangle(266, 88, 110, 110));
         }
 
-        private void Btn1_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        private void ThumbLeft_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             if (e != null)
             {
@@ -226,7 +226,7 @@ namespace SelroVan.Views.Video
             }
         }
 
-        private void Btn2_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        private void ThumbRight_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             if (e != null)
             {
@@ -240,7 +240,7 @@ namespace SelroVan.Views.Video
         private void CheckVideoRunning()
         {
             // The clip runs only while both thumbs are held, or always with autoplay.
-            if (this.AutoPlay == true || (this.Btn1.TextColor == Color.Black && this.Btn2.TextColor == Color.Black))
+            if (this.AutoPlay == true || (this.ThumbLeft.TextColor == Color.Black && this.ThumbRight.TextColor == Color.Black))
             {
                 this.VideoWasRunning = true;
                 this.SetVideoRunning(true);
@@ -251,7 +251,7 @@ namespace SelroVan.Views.Video
             // straight after a playlist jump, where both thumbs must go down again.
             if (this.VideoWasRunning == true)
             {
-                if(this.Btn1.TextColor == Color.Black || this.Btn2.TextColor == Color.Black)
+                if(this.ThumbLeft.TextColor == Color.Black || this.ThumbRight.TextColor == Color.Black)
                 {
                     if(this.IsFromPlaylistAfterFirstVideo == false)
                     {
@@ -266,20 +266,20 @@ namespace SelroVan.Views.Video
             this.IsFromPlaylistAfterFirstVideo = false;
         }
 
-        private void SetVideoRunning(bool DaumenOben)
+        private void SetVideoRunning(bool Running)
         {
-            if (DaumenOben)
+            if (Running)
             {
                 this.VideoRunning = true;
-                this.Btn1.Opacity = 0;
-                this.Btn2.Opacity = 0;
+                this.ThumbLeft.Opacity = 0;
+                this.ThumbRight.Opacity = 0;
                 this.HelpText.IsVisible = false;
                 this.BackPanel.IsVisible = false;
             }
             else
             {
-                this.Btn1.Opacity = 1;
-                this.Btn2.Opacity = 1;
+                this.ThumbLeft.Opacity = 1;
+                this.ThumbRight.Opacity = 1;
                 this.VideoRunning = false;
                 this.HelpText.IsVisible = true;
                 this.BackPanel.IsVisible = true;
@@ -292,7 +292,7 @@ namespace SelroVan.Views.Video
             }
             // If either thumb is not held, the back panel shows even while the clip runs in
             // autoplay.
-            if (this.Btn1.TextColor != Color.Black || this.Btn2.TextColor != Color.Black)
+            if (this.ThumbLeft.TextColor != Color.Black || this.ThumbRight.TextColor != Color.Black)
             {
                 this.BackPanel.IsVisible = true;
             }
