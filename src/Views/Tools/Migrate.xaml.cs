@@ -73,22 +73,22 @@ namespace SelroVan.Views.Tools
 
                 try
                 {
-                    List<KV> l;
+                    List<KV> records;
                     // The second argument asks SQLite-net to store dates as ticks. Only the
                     // Content table is read here, as key and value strings.
                     using (SQLiteConnection db = new SQLiteConnection(pathDb, true))
                     {
                         lock (db)
                         {
-                            l = db.Query<KV>("SELECT * FROM Content");
+                            records = db.Query<KV>("SELECT * FROM Content");
                         }
                     }
 
-                    if (l != null)
+                    if (records != null)
                     {
-                        foreach (KV k in l)
+                        foreach (KV record in records)
                         {
-                            this.T2.Text += " | Key: " + k.key + "; Value: " + k.value;
+                            this.T2.Text += " | Key: " + record.key + "; Value: " + record.value;
                         }
                     }
                 }
